@@ -43,7 +43,7 @@ namespace CyveVia
         {
             // GetXml closes the reader on a parse error, so the stream is closed only while the
             // reader is still open.
-            if (reader.ReadState != ReadState.Closed)
+            if (reader != null && reader.ReadState != ReadState.Closed)
             {
                 reader.Close();
                 tempstream.Close();
@@ -56,7 +56,7 @@ namespace CyveVia
             // err marks that this call has already refetched once. A second failure in the same
             // call throws instead of fetching again.
             bool err = false;
-            if (reader.ReadState == ReadState.Closed)
+            if (reader == null || reader.ReadState == ReadState.Closed)
             {
                 GetXml();
                 err = true;
@@ -116,10 +116,10 @@ namespace CyveVia
                 StreamReader source = new StreamReader(wc.OpenRead(@"http://www.m-on.jp/nowonair.xml"));
                 StreamWriter tempfile_ = new StreamWriter(File.Create(tempfile));
                 string str = "";
-                // Lines are written one step behind the read. The first write is the empty string,
-                // and line breaks are dropped.
+                // Each line is written right after it is read, and line breaks are dropped.
                 while (!source.EndOfStream)
                 {
+                    str = source.ReadLine();
                     // Only the first bare '&' on a line is escaped, and only when the line has no
                     // ';' anywhere.
                     if (str.Contains('&') && !str.Contains(';'))
@@ -128,7 +128,6 @@ namespace CyveVia
                         str = str.Substring(0, i) + "&amp;" + str.Substring(i + 1);
                     }
                     tempfile_.Write(str);
-                    str = source.ReadLine();
                 }
                 source.Close();
                 tempfile_.Close();
@@ -166,6 +165,7 @@ namespace CyveVia
                 Result1 = reader.ReadString().Trim();
                 reader.ReadToFollowing("title");
                 Result0 = reader.ReadString().Trim();
+                reader.ReadToNextSibling("next");
             }
             catch (Exception ex)
             {
