@@ -15,14 +15,14 @@ namespace CyveVia.Tests
     /// </summary>
     sealed class Feeds : IDisposable
     {
-        public readonly string Dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         public readonly string Proxy;
         readonly Process server;
 
         public Feeds()
         {
-            Directory.CreateDirectory(Dir);
-            server = Process.Start(new ProcessStartInfo("python3", "feeds.py \"" + Dir + "\" 0")
+            Directory.CreateDirectory(dir);
+            server = Process.Start(new ProcessStartInfo("python3", "feeds.py \"" + dir + "\" 0")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -37,7 +37,7 @@ namespace CyveVia.Tests
         /// </summary>
         public void Write(string url, string text)
         {
-            string path = Path.Combine(Dir, url.Substring("http://".Length).Split('?')[0]);
+            string path = Path.Combine(dir, url.Substring("http://".Length).Split('?')[0]);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, text);
         }
@@ -55,7 +55,7 @@ namespace CyveVia.Tests
         public void Dispose()
         {
             server.Kill();
-            Directory.Delete(Dir, true);
+            Directory.Delete(dir, true);
         }
     }
 }

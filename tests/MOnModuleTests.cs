@@ -50,11 +50,6 @@ namespace CyveVia.Tests
             return start.Result;
         }
 
-        static void AssertResults(SNowModule m, string song, string artist, string programme)
-        {
-            Assert.Equal(new[] { song, artist, programme }, new[] { m.Result0, m.Result1, m.Result2 });
-        }
-
         [Fact]
         public void ClipsMoveOnWithTimeThenTheNextProgramme()
         {
@@ -62,12 +57,12 @@ namespace CyveVia.Tests
                 Program("Prog One", At(2500), Clip("Song One", "Artist One", At(-1000)), Clip("Song Two", "Artist Two", At(2500))),
                 Program("Prog Two", At(60000), Clip("Song Three", "Artist Three", At(60000)))));
             SNowModule m = Start();
-            AssertResults(m, "Song One", "Artist One", "Prog One");
+            ModuleTests.AssertResults(m, "Song One", "Artist One", "Prog One");
             m.GetResults();
-            AssertResults(m, "Song Two", "Artist Two", "Prog One");
+            ModuleTests.AssertResults(m, "Song Two", "Artist Two", "Prog One");
             Thread.Sleep(2600);
             m.GetResults();
-            AssertResults(m, "Song Three", "Artist Three", "Prog Two");
+            ModuleTests.AssertResults(m, "Song Three", "Artist Three", "Prog Two");
             m.MFinalize();
         }
 
@@ -75,7 +70,7 @@ namespace CyveVia.Tests
         public void ReadsAFeedOnOneLine()
         {
             feeds.Write(Url, Feed(Program("Rock & Roll", At(60000), Clip("Song One", "Artist One", At(60000)))).Replace("\n", ""));
-            AssertResults(Start(), "Song One", "Artist One", "Rock & Roll");
+            ModuleTests.AssertResults(Start(), "Song One", "Artist One", "Rock & Roll");
         }
 
         [Fact]
@@ -83,10 +78,10 @@ namespace CyveVia.Tests
         {
             feeds.Write(Url, Feed(Program("Old", At(-1000), Clip("Old Song", "Old Artist", At(-1000)))));
             SNowModule m = Start();
-            AssertResults(m, "Old Song", "Old Artist", "Old");
+            ModuleTests.AssertResults(m, "Old Song", "Old Artist", "Old");
             feeds.Write(Url, Feed(Program("New", At(60000), Clip("New Song", "New Artist", At(60000)))));
             m.GetResults();
-            AssertResults(m, "New Song", "New Artist", "New");
+            ModuleTests.AssertResults(m, "New Song", "New Artist", "New");
             m.MFinalize();
         }
     }

@@ -13,7 +13,7 @@ namespace CyveVia.Tests
             feeds.Dispose();
         }
 
-        static void AssertResults(SNowModule m, string song, string artist, string programme)
+        internal static void AssertResults(SNowModule m, string song, string artist, string programme)
         {
             Assert.Equal(new[] { song, artist, programme }, new[] { m.Result0, m.Result1, m.Result2 });
         }
