@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Xml;
 
@@ -30,14 +31,18 @@ namespace CyveVia
         {
             try
             {
-                WebClient wc = new WebClient();
-                XmlReader source = XmlReader.Create(wc.OpenRead(uri));
-                source.ReadToFollowing("item");
-                // GetAttribute returns null when the attribute is missing, so the results can be
-                // null rather than empty.
-                Result2 = source.GetAttribute("programname");
-                Result0 = source.GetAttribute("songname");
-                Result1 = source.GetAttribute("artistname");
+                // Each poll releases its connection, or later polls wait for a free one.
+                using (WebClient wc = new WebClient())
+                using (Stream stream = wc.OpenRead(uri))
+                using (XmlReader source = XmlReader.Create(stream))
+                {
+                    source.ReadToFollowing("item");
+                    // GetAttribute returns null when the attribute is missing, so the results can be
+                    // null rather than empty.
+                    Result2 = source.GetAttribute("programname");
+                    Result0 = source.GetAttribute("songname");
+                    Result1 = source.GetAttribute("artistname");
+                }
             }
             catch (Exception ex)
             {

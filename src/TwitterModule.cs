@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Xml;
 
@@ -26,14 +27,17 @@ namespace CyveVia
             if (args[1].Equals("[ID]")) throw new Exception("[ID]をTwitterのステータスIDに置き換えて下さい");
             try
             {
-                WebClient wc = new WebClient();
                 //   http://twitter.com/statuses/user_timeline/アカウントID.xml?count=1
-                XmlReader source = XmlReader.Create(wc.OpenRead(@"http://twitter.com/statuses/user_timeline/" + args[1] + ".xml?count=1"));
-                // Elements are read in document order: the status text first, then screen_name and
-                // description from the user block that follows it.
-                source.ReadToFollowing("text"); Result0 = source.ReadString().Trim();
-                source.ReadToFollowing("screen_name"); Result1 = source.ReadString().Trim();
-                source.ReadToFollowing("description"); Result2 = source.ReadString().Trim();
+                using (WebClient wc = new WebClient())
+                using (Stream stream = wc.OpenRead(@"http://twitter.com/statuses/user_timeline/" + args[1] + ".xml?count=1"))
+                using (XmlReader source = XmlReader.Create(stream))
+                {
+                    // Elements are read in document order: the status text first, then screen_name and
+                    // description from the user block that follows it.
+                    source.ReadToFollowing("text"); Result0 = source.ReadString().Trim();
+                    source.ReadToFollowing("screen_name"); Result1 = source.ReadString().Trim();
+                    source.ReadToFollowing("description"); Result2 = source.ReadString().Trim();
+                }
             }
             catch (Exception ex)
             {

@@ -1,4 +1,5 @@
 using System;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace CyveVia.Tests
@@ -22,6 +23,8 @@ namespace CyveVia.Tests
         {
             SNowModule m = Feeds.Settings(channel).Module;
             m.GetResults();
+            // The timer polls again: a poll that keeps its connection makes the third wait for one.
+            Assert.True(Task.Run(() => { m.GetResults(); m.GetResults(); }).Wait(20000), "a poll waited for a connection");
             return m;
         }
 
