@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Xml;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace CyveVia
@@ -41,8 +42,8 @@ namespace CyveVia
 
         public override void MFinalize()
         {
-            // GetXml closes the reader on a parse error, so the stream is closed only while the
-            // reader is still open.
+            // GetXml closes the reader and the stream on a parse error, so both are closed only
+            // while the reader is still open.
             if (reader != null && reader.ReadState != ReadState.Closed)
             {
                 reader.Close();
@@ -96,14 +97,15 @@ namespace CyveVia
 
         /// <summary>
         /// Reaching the end of the document means the cached file is out of date, so it fetches a
-        /// new copy. If a refetch already happened in this call, it fails instead.
+        /// new copy. If a refetch already happened in this call, or the new copy cannot be fetched
+        /// or read, it fails instead.
         /// </summary>
         private void ReloadXml(bool err)
         {
             reader.Close();
             tempstream.Close();
             if (!err) GetXml();
-            else throw new Exception("XMLの取得に失敗しました");
+            if (err || reader.ReadState == ReadState.Closed) throw new Exception("XMLの取得に失敗しました");
         }
 
         private void GetXml()
@@ -113,24 +115,25 @@ namespace CyveVia
             {
                 File.Delete(tempfile);
                 WebClient wc = new WebClient();
-                StreamReader source = new StreamReader(wc.OpenRead(@"http://www.m-on.jp/nowonair.xml"));
-                StreamWriter tempfile_ = new StreamWriter(File.Create(tempfile));
-                string str = "";
-                // Each line is written right after it is read, and line breaks are dropped.
-                while (!source.EndOfStream)
+                // Both are closed even when the download breaks off, so the temp file is released.
+                using (StreamReader source = new StreamReader(wc.OpenRead(@"http://www.m-on.jp/nowonair.xml")))
+                using (StreamWriter tempfile_ = new StreamWriter(File.Create(tempfile)))
                 {
-                    str = source.ReadLine();
-                    // Only the first bare '&' on a line is escaped, and only when the line has no
-                    // ';' anywhere.
-                    if (str.Contains('&') && !str.Contains(';'))
+                    string str = "";
+                    // Each line is written right after it is read, and line breaks are dropped.
+                    while (!source.EndOfStream)
                     {
-                        int i = str.IndexOf("&");
-                        str = str.Substring(0, i) + "&amp;" + str.Substring(i + 1);
+                        str = source.ReadLine();
+                        // Every '&' that does not begin an entity or character reference is escaped.
+                        if (str.Contains('&'))
+                        {
+                            str = Regex.Replace(str, "&(?!(amp|lt|gt|quot|apos|#[0-9]+|#x[0-9a-fA-F]+);)", "&amp;");
+                        }
+                        tempfile_.Write(str);
                     }
-                    tempfile_.Write(str);
+                    source.Close();
+                    tempfile_.Close();
                 }
-                source.Close();
-                tempfile_.Close();
             }
             catch (Exception ex)
             {
@@ -172,6 +175,7 @@ namespace CyveVia
                 LastProgramEnd = 0;
                 LastSongEnd = 0;
                 reader.Close();
+                tempstream.Close();
                 MessageBox.Show(ex.ToString());
             }
         }
