@@ -131,8 +131,6 @@ namespace CyveVia
                         }
                         tempfile_.Write(str);
                     }
-                    source.Close();
-                    tempfile_.Close();
                 }
             }
             catch (Exception ex)
