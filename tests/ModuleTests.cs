@@ -6,7 +6,7 @@ namespace CyveVia.Tests
 {
     public class ModuleTests : IDisposable
     {
-        const string Item = "<nowonair><item programname=\"Prog\" songname=\"Song\" artistname=\"Artist\" /></nowonair>";
+        internal const string Item = "<nowonair><item programname=\"Prog\" songname=\"Song\" artistname=\"Artist\" /></nowonair>";
         readonly Feeds feeds = new Feeds();
 
         public void Dispose()

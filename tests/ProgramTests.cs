@@ -57,7 +57,7 @@ namespace CyveVia.Tests
         [Fact]
         public void StartBroadcastsTheFirstPollToEveryWindow()
         {
-            feeds.Write(SSTVModule.URI, "<nowonair><item programname=\"Prog\" songname=\"Song\" artistname=\"Artist\" /></nowonair>");
+            feeds.Write(SSTVModule.URI, ModuleTests.Item);
             Assert.Equal(new[] {
                 @"1 1351 CyveVia\0Music\01\0{0} - {1}\0Song\0Artist\0Prog",
                 @"2 1351 CyveVia\0Music\01\0{0} - {1}\0Song\0Artist\0Prog" }, Start());
