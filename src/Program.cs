@@ -26,21 +26,21 @@ namespace CyveVia
             public IntPtr lpData;
         }
 
-        private const string y0 = "\\0";
-        static AssemblyTitleAttribute asmttl;
+        private const string Separator = "\\0";
+        static AssemblyTitleAttribute assemblyTitle;
         static System.Diagnostics.FileVersionInfo ver;
         static Form1 MainForm;
 
         static void Main(string[] args)
         {
-            asmttl = (AssemblyTitleAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyTitleAttribute));
+            assemblyTitle = (AssemblyTitleAttribute)Attribute.GetCustomAttribute(Assembly.GetExecutingAssembly(), typeof(AssemblyTitleAttribute));
             ver = System.Diagnostics.FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetExecutingAssembly().Location);
             MainForm = new Form1(new Settings());
-            MainForm.setTitle(asmttl.Title);
+            MainForm.setTitle(assemblyTitle.Title);
 
-            Program MPR = new Program();
-            MPR.RenewMes();
-            MPR.Run();
+            Program program = new Program();
+            program.RenewMes();
+            program.Run();
         }
 
         public void Run()
@@ -88,11 +88,11 @@ namespace CyveVia
             // otherwise it is always '1'.
             char onair = (ss.ZeroSend) ? ((m.Result0 == "" && m.Result1 == "") ? '0' : '1') : ('1');
 
-            // The verbatim "\\0" puts a literal backslash and zero between fields, not a NUL
+            // The escaped "\\0" puts a literal backslash and zero between fields, not a NUL
             // character. The messenger sees the fields title, Music, flag, format, then the three
             // results.
-            string str = asmttl.Title + "\\0" +
-                "Music\\0" + onair + y0 + ss.Format + y0 + m.Result0 + y0 + m.Result1 + y0 + m.Result2;
+            string str = assemblyTitle.Title + "\\0" +
+                "Music\\0" + onair + Separator + ss.Format + Separator + m.Result0 + Separator + m.Result1 + Separator + m.Result2;
 
             IntPtr h = IntPtr.Zero;
             COPYDATASTRUCT cds;
