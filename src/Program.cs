@@ -76,7 +76,7 @@ namespace CyveVia
                 MainForm.setStatusBar(DateTime.Now + " 取得失敗");
                 m.Result0 = "";
                 m.Result1 = "";
-                m.Result2 = (string)ex.Message.Clone();
+                m.Result2 = ex.Message;
                 MainForm.lightTextBox(false);
             }
 

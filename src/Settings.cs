@@ -83,7 +83,7 @@ namespace CyveVia
             // 取得結果をチェック
             SNowModule M = GetModule(chs);
             M.Initialize(chs);
-            string str = chs.Clone() as string;
+            string str = chs;
             str += "\n\n説明: " + M.Description();
             try
             {
