@@ -117,7 +117,7 @@ namespace CyveVia
                 WebClient wc = new WebClient();
                 // Both are closed even when the download breaks off, so the temp file is released.
                 using (StreamReader source = new StreamReader(wc.OpenRead(@"http://www.m-on.jp/nowonair.xml")))
-                using (StreamWriter tempfile_ = new StreamWriter(File.Create(tempfile)))
+                using (StreamWriter tempwriter = new StreamWriter(File.Create(tempfile)))
                 {
                     string str = "";
                     // Each line is written right after it is read, and line breaks are dropped.
@@ -129,7 +129,7 @@ namespace CyveVia
                         {
                             str = Regex.Replace(str, "&(?!(amp|lt|gt|quot|apos|#[0-9]+|#x[0-9a-fA-F]+);)", "&amp;");
                         }
-                        tempfile_.Write(str);
+                        tempwriter.Write(str);
                     }
                 }
             }
