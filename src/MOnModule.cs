@@ -119,11 +119,10 @@ namespace CyveVia
                 using (StreamReader source = new StreamReader(wc.OpenRead(@"http://www.m-on.jp/nowonair.xml")))
                 using (StreamWriter tempwriter = new StreamWriter(File.Create(tempfile)))
                 {
-                    string str = "";
                     // Each line is written right after it is read, and line breaks are dropped.
                     while (!source.EndOfStream)
                     {
-                        str = source.ReadLine();
+                        string str = source.ReadLine();
                         // Every '&' that does not begin an entity or character reference is escaped.
                         if (str.Contains('&'))
                         {
